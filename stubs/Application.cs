@@ -10,7 +10,7 @@ namespace GeneXus.Application {
 
    public interface IGxContext
    {
-      HttpContext HttpContext { get; }
+      HttpContextBase HttpContext { get; }
       Dictionary<string, IGxDataStore> DataStores { get; }
       string wjLoc { get; set; }
       short nUserReturn { get; set; }
@@ -36,12 +36,19 @@ namespace GeneXus.Application {
    /// </summary>
    public class GxContext : IGxContext
    {
-      HttpContext http = HttpContext.Current;
+      HttpContextBase http;
       readonly GxSession batchSession = new GxSession(null);
       readonly Dictionary<string, string> cookiesSet = new Dictionary<string, string>();
       string theme;
 
-      public HttpContext HttpContext => http;
+      public GxContext( ) : this(System.Web.HttpContext.Current == null ? null : new HttpContextWrapper(System.Web.HttpContext.Current))
+      {
+      }
+
+      /// <summary>A context bound to the given request; null gives a batch context.</summary>
+      public GxContext( HttpContextBase http ) { this.http = http; }
+
+      public HttpContextBase HttpContext => http;
       public Dictionary<string, IGxDataStore> DataStores { get; } = new Dictionary<string, IGxDataStore>();
       /// <summary>When set, the folder that GetPhysicalPath answers instead of the default one.</summary>
       public string PhysicalPath { get; set; }

@@ -3,7 +3,7 @@
 namespace GeneXus.Http {
    using System.Collections.Generic;
    using System.Linq;
-   using System.Web.SessionState;
+   using System.Web;
 
    public interface IGxSession
    {
@@ -15,10 +15,10 @@ namespace GeneXus.Http {
    /// <summary>The request's session when there is one, else values kept in memory. A missing value is "".</summary>
    public class GxSession : IGxSession
    {
-      readonly HttpSessionState web;
+      readonly HttpSessionStateBase web;
       readonly Dictionary<string, string> values = new Dictionary<string, string>();
 
-      public GxSession( HttpSessionState web ) { this.web = web; }
+      public GxSession( HttpSessionStateBase web ) { this.web = web; }
 
       public IEnumerable<string> Keys => web != null ? web.Keys.Cast<string>().ToList() : values.Keys.ToList();
 
@@ -48,7 +48,7 @@ namespace GeneXus.Http.Server {
 
       public GxHttpResponse( IGxContext context ) { this.context = context; }
 
-      HttpResponse Response => context.HttpContext?.Response;
+      HttpResponseBase Response => context.HttpContext?.Response;
 
       public void AppendHeader( string name, string value )
       {
