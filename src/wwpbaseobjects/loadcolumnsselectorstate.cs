@@ -27,16 +27,6 @@ namespace GeneXus.Programs.wwpbaseobjects {
          cleanup();
       }
 
-      public override void cleanup( )
-      {
-         base.cleanup();
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
-         ExitApp();
-      }
-
       private string AV8ColumnsSelectorKey ;
       private string AV9ColumnsSelectorXML ;
    }

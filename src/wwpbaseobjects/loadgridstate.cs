@@ -43,16 +43,6 @@ namespace GeneXus.Programs.wwpbaseobjects {
          cleanup();
       }
 
-      public override void cleanup( )
-      {
-         base.cleanup();
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
-         ExitApp();
-      }
-
       public override void initialize( )
       {
          P00LG2_A3CustomValue = new string[] {""} ;

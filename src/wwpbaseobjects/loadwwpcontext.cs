@@ -32,16 +32,6 @@ namespace GeneXus.Programs.wwpbaseobjects {
          cleanup();
       }
 
-      public override void cleanup( )
-      {
-         base.cleanup();
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
-         ExitApp();
-      }
-
       public override void initialize( )
       {
          AV8WWPContext = new SdtWWPContext(context);

@@ -35,16 +35,6 @@ namespace GeneXus.Programs.wwpbaseobjects {
          cleanup();
       }
 
-      public override void cleanup( )
-      {
-         base.cleanup();
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
-         ExitApp();
-      }
-
       private string AV8FunctionalityKey ;
       private bool AV9IsAuthorized ;
    }

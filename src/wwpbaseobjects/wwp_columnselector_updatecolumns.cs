@@ -46,16 +46,6 @@ namespace GeneXus.Programs.wwpbaseobjects {
          cleanup();
       }
 
-      public override void cleanup( )
-      {
-         base.cleanup();
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
-         ExitApp();
-      }
-
       private int AV10GXV1 ;
       private int AV11GXV2 ;
       private SdtWWPColumnsSelector AV8SavedColumnsSelector ;

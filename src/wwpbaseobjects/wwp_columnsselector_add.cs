@@ -38,16 +38,6 @@ namespace GeneXus.Programs.wwpbaseobjects {
          cleanup();
       }
 
-      public override void cleanup( )
-      {
-         base.cleanup();
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
-         ExitApp();
-      }
-
       private string AV9ColumnName ;
       private string AV10DisplayName ;
       private bool AV11IsVisible ;
