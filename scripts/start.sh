@@ -19,9 +19,12 @@ PGPASSWORD=tiposot PGOPTIONS="-c client_min_messages=warning" psql -q -h 127.0.0
 
 [ -f web/bin/TiposOTDestinos.dll ] || dotnet build TiposOTDestinos.csproj
 
-[ -f "$run/nginx.pid" ] && nginx -c "$run/nginx.conf" -s stop 2>/dev/null || true
-[ -f "$run/fastcgi.pid" ] && kill "$(cat "$run/fastcgi.pid")" 2>/dev/null || true
-sleep 1
+stop() {
+  [ -f "$1" ] && kill "$(cat "$1")" 2>/dev/null || return 0
+  while kill -0 "$(cat "$1")" 2>/dev/null; do sleep 0.2; done
+}
+stop "$run/nginx.pid"
+stop "$run/fastcgi.pid"
 fastcgi-mono-server4 --applications=/:"$root/web" --socket=tcp:127.0.0.1:"$FCGI_PORT" \
   --logfile="$run/fastcgi.log" --loglevels=Standard >"$run/fastcgi.out" 2>&1 &
 echo $! >"$run/fastcgi.pid"
