@@ -21,7 +21,7 @@ PGPASSWORD=tiposot PGOPTIONS="-c client_min_messages=warning" psql -q -h 127.0.0
 
 stop() {
   [ -f "$1" ] && kill "$(cat "$1")" 2>/dev/null || return 0
-  while kill -0 "$(cat "$1")" 2>/dev/null; do sleep 0.2; done
+  while kill -0 "$(cat "$1" 2>/dev/null)" 2>/dev/null; do sleep 0.2; done
 }
 stop "$run/nginx.pid"
 stop "$run/fastcgi.pid"

@@ -393,6 +393,7 @@ namespace GeneXus.Programs {
             A1114OTDestinosHora = P008G2_A1114OTDestinosHora[0];
             n1114OTDestinosHora = P008G2_n1114OTDestinosHora[0];
             AV15TextFileLine = "";
+            AV25VisibleColumnCount = 0;
             /* Execute user subroutine: 'BEFOREPRINTLINE' */
             S172 ();
             // A before-line or after-line hook can stop the export. In that case the cursor is
@@ -409,7 +410,7 @@ namespace GeneXus.Programs {
                AV18ColumnsSelector_Column = ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV16ColumnsSelector.gxTpr_Columns.Item(AV95GXV2));
                if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
                {
-                  if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV15TextFileLine)) )
+                  if ( AV25VisibleColumnCount > 0 )
                   {
                      AV15TextFileLine += ";";
                   }

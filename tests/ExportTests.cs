@@ -161,6 +161,9 @@ namespace TiposOTDestinos.Tests
       public void CellsAreLabelledPaddedDatedAndSecured( )
       {
          Assert.Equal(new[] { Header, "CL;Sur,Norte;Bloqueado;2;   3;;;;", "CL;Norte;Activo;1;   7;05/03/2024;ana;06/03/2024;10:30", "CL;'=1+1;Bloqueado;0;  12;;;;" }, Export());
+         Sql("UPDATE TiposOTDestinos SET OTDestinosEstado = 2 WHERE OTDestinosID = 7");
+         Save("TiposOTDestinosWWColumnsSelector", "<WWPColumnsSelector><Columns>" + Column("OTDestinosEstado", true, 1) + Column("tbCountry", true, 2) + "</Columns></WWPColumnsSelector>");
+         Assert.Contains(";CL;Norte;1;   7;05/03/2024;ana;06/03/2024;10:30", Export());
       }
 
       /// <summary>A request's response, as the export writes it.</summary>
