@@ -24,7 +24,7 @@ namespace GeneXus.Programs {
             gxcookieaux = context.SetCookie( "GX_SESSION_ID", Encrypt64( Crypto.GetEncryptionKey( ), Crypto.GetServerKey( )), "", DateTime.MinValue, "", context.GetHttpSecure( ));
          }
          GXKey = Decrypt64( context.GetCookie( "GX_SESSION_ID"), Crypto.GetServerKey( ));
-         if ( ( nGotPars == 0 ) )
+         if ( nGotPars == 0 )
          {
             entryPointCalled = false;
             gxfirstwebparm = GetNextPar( );
@@ -105,11 +105,9 @@ namespace GeneXus.Programs {
 
       void executePrivate( )
       {
-         GXt_boolean1 = AV8IsAuthorized;
          // The user must be authorized for "tiposotdestinosww_Execute". Without it, no file is
          // created, nothing is written, and only the redirect check and cleanup run.
-         new GeneXus.Programs.wwpbaseobjects.secgamisauthbyfunctionalitykey(context ).execute( "tiposotdestinosww_Execute", out  GXt_boolean1) ;
-         AV8IsAuthorized = GXt_boolean1;
+         new GeneXus.Programs.wwpbaseobjects.secgamisauthbyfunctionalitykey(context ).execute( "tiposotdestinosww_Execute", out  AV8IsAuthorized) ;
          if ( AV8IsAuthorized )
          {
             new GeneXus.Programs.wwpbaseobjects.loadwwpcontext(context ).execute( out  AV9WWPContext) ;
@@ -168,7 +166,7 @@ namespace GeneXus.Programs {
          // "TiposOTDestinosWWExportCSV-4821.csv". Str pads to width 8, and Trim removes that
          // padding.
          AV14Random = (int)(NumberUtil.Random( )*10000);
-         AV12Filename = "TiposOTDestinosWWExportCSV-" + StringUtil.Trim( StringUtil.Str( (decimal)(AV14Random), 8, 0)) + ".csv";
+         AV12Filename = "TiposOTDestinosWWExportCSV-" + StringUtil.Trim( StringUtil.Str( AV14Random, 8, 0)) + ".csv";
          AV11TextFile.Source = AV12Filename;
          // The file is created and opened for writing, and the status is checked after each step.
          // A failure at either point ends the export with the error text instead of a CSV.
@@ -195,7 +193,7 @@ namespace GeneXus.Programs {
          // or three entries.
          if ( AV44GridState.gxTpr_Dynamicfilters.Count >= 1 )
          {
-            AV42GridStateDynamicFilter = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_DynamicFilter)AV44GridState.gxTpr_Dynamicfilters.Item(1));
+            AV42GridStateDynamicFilter = AV44GridState.gxTpr_Dynamicfilters.Item(1);
             AV31DynamicFiltersSelector1 = AV42GridStateDynamicFilter.gxTpr_Selected;
             if ( StringUtil.StrCmp(AV31DynamicFiltersSelector1, "OTDESTINOSDESC") == 0 )
             {
@@ -213,7 +211,7 @@ namespace GeneXus.Programs {
             if ( AV44GridState.gxTpr_Dynamicfilters.Count >= 2 )
             {
                AV34DynamicFiltersEnabled2 = true;
-               AV42GridStateDynamicFilter = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_DynamicFilter)AV44GridState.gxTpr_Dynamicfilters.Item(2));
+               AV42GridStateDynamicFilter = AV44GridState.gxTpr_Dynamicfilters.Item(2);
                AV35DynamicFiltersSelector2 = AV42GridStateDynamicFilter.gxTpr_Selected;
                if ( StringUtil.StrCmp(AV35DynamicFiltersSelector2, "OTDESTINOSDESC") == 0 )
                {
@@ -227,7 +225,7 @@ namespace GeneXus.Programs {
                if ( AV44GridState.gxTpr_Dynamicfilters.Count >= 3 )
                {
                   AV38DynamicFiltersEnabled3 = true;
-                  AV42GridStateDynamicFilter = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_DynamicFilter)AV44GridState.gxTpr_Dynamicfilters.Item(3));
+                  AV42GridStateDynamicFilter = AV44GridState.gxTpr_Dynamicfilters.Item(3);
                   AV39DynamicFiltersSelector3 = AV42GridStateDynamicFilter.gxTpr_Selected;
                   if ( StringUtil.StrCmp(AV39DynamicFiltersSelector3, "OTDESTINOSDESC") == 0 )
                   {
@@ -307,14 +305,14 @@ namespace GeneXus.Programs {
          AV74GXV1 = 1;
          while ( AV74GXV1 <= AV16ColumnsSelector.gxTpr_Columns.Count )
          {
-            AV18ColumnsSelector_Column = ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV16ColumnsSelector.gxTpr_Columns.Item(AV74GXV1));
+            AV18ColumnsSelector_Column = AV16ColumnsSelector.gxTpr_Columns.Item(AV74GXV1);
             if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
             {
                // Every visible header is prefixed with ";". A semicolon inside a display name
                // becomes a comma so it cannot split the header into extra cells.
                AV15TextFileLine = AV15TextFileLine + ";" + StringUtil.StringReplace( AV18ColumnsSelector_Column.gxTpr_Displayname, ";", ",");
             }
-            AV74GXV1 = (int)(AV74GXV1+1);
+            AV74GXV1 = AV74GXV1+1;
          }
          if ( StringUtil.Len( AV15TextFileLine) > 0 )
          {
@@ -374,7 +372,7 @@ namespace GeneXus.Programs {
          // The loop reads one row at a time until the cursor reports status 101, which comes after
          // the last row. Each pass copies the row's fields out of the cursor buffers before
          // building the line.
-         while ( (pr_default.getStatus(0) != 101) )
+         while ( pr_default.getStatus(0) != 101 )
          {
             A1tbCountry = P008G2_A1tbCountry[0];
             A992OTDestinosEstado = P008G2_A992OTDestinosEstado[0];
@@ -407,7 +405,7 @@ namespace GeneXus.Programs {
             AV95GXV2 = 1;
             while ( AV95GXV2 <= AV16ColumnsSelector.gxTpr_Columns.Count )
             {
-               AV18ColumnsSelector_Column = ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV16ColumnsSelector.gxTpr_Columns.Item(AV95GXV2));
+               AV18ColumnsSelector_Column = AV16ColumnsSelector.gxTpr_Columns.Item(AV95GXV2);
                if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
                {
                   if ( AV25VisibleColumnCount > 0 )
@@ -416,18 +414,16 @@ namespace GeneXus.Programs {
                   }
                   if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "tbCountry") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
                      // Text values have ";" replaced by "," and then pass through
                      // wwp_export_securetext before being appended. The same handling applies to
                      // the description, the user and the time columns.
-                     new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1tbCountry, ";", ","), out  GXt_char2) ;
-                     AV15TextFileLine += GXt_char2;
+                     new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1tbCountry, ";", ","), out  securedText) ;
+                     AV15TextFileLine += securedText;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "OTDestinosDesc") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
-                     new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A990OTDestinosDesc, ";", ","), out  GXt_char2) ;
-                     AV15TextFileLine += GXt_char2;
+                     new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A990OTDestinosDesc, ";", ","), out  securedText) ;
+                     AV15TextFileLine += securedText;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "OTDestinosEstado") == 0 )
                   {
@@ -443,13 +439,13 @@ namespace GeneXus.Programs {
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "OTDestinosCar") == 0 )
                   {
-                     AV15TextFileLine += StringUtil.Str( (decimal)(A991OTDestinosCar), 1, 0);
+                     AV15TextFileLine += StringUtil.Str( A991OTDestinosCar, 1, 0);
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "OTDestinosID") == 0 )
                   {
                      // The ID is formatted to a width of 4, so 7 is written as "   7". The Car
                      // value uses a width of 1.
-                     AV15TextFileLine += StringUtil.Str( (decimal)(A989OTDestinosID), 4, 0);
+                     AV15TextFileLine += StringUtil.Str( A989OTDestinosID, 4, 0);
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "OTDestinosFechaProceso") == 0 )
                   {
@@ -458,9 +454,8 @@ namespace GeneXus.Programs {
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "OTDestinosUsuario") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
-                     new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1112OTDestinosUsuario, ";", ","), out  GXt_char2) ;
-                     AV15TextFileLine += GXt_char2;
+                     new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1112OTDestinosUsuario, ";", ","), out  securedText) ;
+                     AV15TextFileLine += securedText;
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "OTDestinosFecha") == 0 )
                   {
@@ -468,13 +463,12 @@ namespace GeneXus.Programs {
                   }
                   else if ( StringUtil.StrCmp(AV18ColumnsSelector_Column.gxTpr_Columnname, "OTDestinosHora") == 0 )
                   {
-                     GXt_char2 = AV15TextFileLine;
-                     new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1114OTDestinosHora, ";", ","), out  GXt_char2) ;
-                     AV15TextFileLine += GXt_char2;
+                     new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  StringUtil.StringReplace( A1114OTDestinosHora, ";", ","), out  securedText) ;
+                     AV15TextFileLine += securedText;
                   }
-                  AV25VisibleColumnCount = (long)(AV25VisibleColumnCount+1);
+                  AV25VisibleColumnCount = AV25VisibleColumnCount+1;
                }
-               AV95GXV2 = (int)(AV95GXV2+1);
+               AV95GXV2 = AV95GXV2+1;
             }
             /* Execute user subroutine: 'AFTERPRINTLINE' */
             S182 ();
@@ -554,9 +548,7 @@ namespace GeneXus.Programs {
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV16ColumnsSelector, "tbCountry", "", "Pais Código", true, "") ;
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV16ColumnsSelector, "OTDestinosDesc", "", "Descripcion", true, "") ;
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV16ColumnsSelector, "OTDestinosEstado", "", "Estado", true, "") ;
-         GXt_char2 = AV21UserCustomValue;
-         new GeneXus.Programs.wwpbaseobjects.loadcolumnsselectorstate(context ).execute( "TiposOTDestinosWWColumnsSelector", out  GXt_char2) ;
-         AV21UserCustomValue = GXt_char2;
+         new GeneXus.Programs.wwpbaseobjects.loadcolumnsselectorstate(context ).execute( "TiposOTDestinosWWColumnsSelector", out  AV21UserCustomValue) ;
          // A saved user layout, when one exists, is merged into the defaults through
          // wwp_columnselector_updatecolumns. An empty saved value leaves the defaults unchanged.
          if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV21UserCustomValue)) )
@@ -589,7 +581,7 @@ namespace GeneXus.Programs {
          // variables keep their initial values.
          while ( AV96GXV3 <= AV44GridState.gxTpr_Filtervalues.Count )
          {
-            AV45GridStateFilterValue = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_FilterValue)AV44GridState.gxTpr_Filtervalues.Item(AV96GXV3));
+            AV45GridStateFilterValue = AV44GridState.gxTpr_Filtervalues.Item(AV96GXV3);
             if ( StringUtil.StrCmp(AV45GridStateFilterValue.gxTpr_Name, "TFTBCOUNTRY") == 0 )
             {
                AV46TFtbCountry = AV45GridStateFilterValue.gxTpr_Value;
@@ -613,7 +605,7 @@ namespace GeneXus.Programs {
                // collection that the cursor filters on.
                AV56TFOTDestinosEstado_Sels.FromJSonString(AV55TFOTDestinosEstado_SelsJson, null);
             }
-            AV96GXV3 = (int)(AV96GXV3+1);
+            AV96GXV3 = AV96GXV3+1;
          }
          /* Execute user subroutine: 'LOADGRIDSTATEFILTERVALUESANDSORTING' */
          S131 ();
@@ -722,7 +714,7 @@ namespace GeneXus.Programs {
          AV28HttpResponse = new GeneXus.Http.Server.GxHttpResponse( context);
          AV13ErrorMessage = "";
          AV21UserCustomValue = "";
-         GXt_char2 = "";
+         securedText = "";
          AV17ColumnsSelectorAux = new GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector(context);
          AV45GridStateFilterValue = new GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_FilterValue(context);
          AV55TFOTDestinosEstado_SelsJson = "";
@@ -775,14 +767,13 @@ namespace GeneXus.Programs {
       private string A1tbCountry ;
       private string A1112OTDestinosUsuario ;
       private string A1114OTDestinosHora ;
-      private string GXt_char2 ;
+      private string securedText ;
       private DateTime A1111OTDestinosFechaProceso ;
       private DateTime A1113OTDestinosFecha ;
 
       private bool entryPointCalled ;
       private bool toggleJsOutput ;
       private bool AV8IsAuthorized ;
-      private bool GXt_boolean1 ;
       private bool returnInSub ;
       private bool AV34DynamicFiltersEnabled2 ;
       private bool AV38DynamicFiltersEnabled3 ;

@@ -39,9 +39,9 @@ namespace GeneXus.Programs.wwpbaseobjects {
                   AV12Column.gxTpr_Isvisible = AV13SavedColumn.gxTpr_Isvisible;
                   AV12Column.gxTpr_Order = AV13SavedColumn.gxTpr_Order;
                }
-               AV11GXV2 = (int)(AV11GXV2+1);
+               AV11GXV2 = AV11GXV2+1;
             }
-            AV10GXV1 = (int)(AV10GXV1+1);
+            AV10GXV1 = AV10GXV1+1;
          }
          cleanup();
       }
