@@ -683,7 +683,6 @@ namespace GeneXus.Programs {
          AV52TFOTDestinosDesc_Sel = "";
          AV94Tiposotdestinoswwds_19_tfotdestinosestado_sels = new GxSimpleCollection<short>();
          AV56TFOTDestinosEstado_Sels = new GxSimpleCollection<short>();
-         scmdbuf = "";
          lV78Tiposotdestinoswwds_3_otdestinosdesc1 = "";
          lV83Tiposotdestinoswwds_8_otdestinosdesc2 = "";
          lV88Tiposotdestinoswwds_13_otdestinosdesc3 = "";
@@ -752,7 +751,6 @@ namespace GeneXus.Programs {
       private short A989OTDestinosID ;
       private int AV14Random ;
       private int AV74GXV1 ;
-      private int AV94Tiposotdestinoswwds_19_tfotdestinosestado_sels_Count ;
       private int AV95GXV2 ;
       private int AV96GXV3 ;
       private long AV25VisibleColumnCount ;
@@ -762,7 +760,6 @@ namespace GeneXus.Programs {
       private string AV46TFtbCountry ;
       private string AV91Tiposotdestinoswwds_16_tftbcountry_sel ;
       private string AV47TFtbCountry_Sel ;
-      private string scmdbuf ;
       private string lV90Tiposotdestinoswwds_15_tftbcountry ;
       private string A1tbCountry ;
       private string A1112OTDestinosUsuario ;
