@@ -116,35 +116,35 @@ namespace GeneXus.Programs {
             if ( returnInSub )
             {
                cleanup();
-               if (true) return;
+               return;
             }
             /* Execute user subroutine: 'LOADGRIDSTATE' */
             S201 ();
             if ( returnInSub )
             {
                cleanup();
-               if (true) return;
+               return;
             }
             /* Execute user subroutine: 'LOADCOLUMNSELECTOR' */
             S141 ();
             if ( returnInSub )
             {
                cleanup();
-               if (true) return;
+               return;
             }
             /* Execute user subroutine: 'PRINTDATA' */
             S161 ();
             if ( returnInSub )
             {
                cleanup();
-               if (true) return;
+               return;
             }
             /* Execute user subroutine: 'RETURNCSV' */
             S191 ();
             if ( returnInSub )
             {
                cleanup();
-               if (true) return;
+               return;
             }
          }
          // A redirect requested during the run, for example when authorization fails, is carried
@@ -155,7 +155,6 @@ namespace GeneXus.Programs {
             context.wjLoc = "";
          }
          cleanup();
-         if (true) return;
       }
 
       protected void S111( )
@@ -177,11 +176,6 @@ namespace GeneXus.Programs {
          AV11TextFile.OpenWrite("");
          /* Execute user subroutine: 'CHECKSTATUS' */
          S121 ();
-         if ( returnInSub )
-         {
-            returnInSub = true;
-            if (true) return;
-         }
       }
 
       protected void S131( )
@@ -399,8 +393,7 @@ namespace GeneXus.Programs {
             if ( returnInSub )
             {
                pr_default.close(0);
-               returnInSub = true;
-               if (true) return;
+               return;
             }
             AV95GXV2 = 1;
             while ( AV95GXV2 <= AV16ColumnsSelector.gxTpr_Columns.Count )
@@ -475,8 +468,7 @@ namespace GeneXus.Programs {
             if ( returnInSub )
             {
                pr_default.close(0);
-               returnInSub = true;
-               if (true) return;
+               return;
             }
             // The line is written only after AFTERPRINTLINE has run, and the cursor then advances.
             // A row that stops in a hook is never written.
@@ -534,7 +526,6 @@ namespace GeneXus.Programs {
                context.wjLoc = "";
             }
             returnInSub = true;
-            if (true) return;
          }
       }
 
