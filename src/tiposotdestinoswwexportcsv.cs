@@ -296,17 +296,17 @@ namespace GeneXus.Programs {
          // sequence. The header here and the loop in PRINTDATA must walk the same sorted list so
          // that cells line up under their headers.
          AV16ColumnsSelector.gxTpr_Columns.Sort("Order");
-         AV74GXV1 = 1;
-         while ( AV74GXV1 <= AV16ColumnsSelector.gxTpr_Columns.Count )
+         AV74ColumnIndex = 1;
+         while ( AV74ColumnIndex <= AV16ColumnsSelector.gxTpr_Columns.Count )
          {
-            AV18ColumnsSelector_Column = AV16ColumnsSelector.gxTpr_Columns.Item(AV74GXV1);
+            AV18ColumnsSelector_Column = AV16ColumnsSelector.gxTpr_Columns.Item(AV74ColumnIndex);
             if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
             {
                // Every visible header is prefixed with ";". A semicolon inside a display name
                // becomes a comma so it cannot split the header into extra cells.
                AV15TextFileLine = AV15TextFileLine + ";" + StringUtil.StringReplace( AV18ColumnsSelector_Column.gxTpr_Displayname, ";", ",");
             }
-            AV74GXV1 = AV74GXV1+1;
+            AV74ColumnIndex = AV74ColumnIndex+1;
          }
          if ( StringUtil.Len( AV15TextFileLine) > 0 )
          {
@@ -395,10 +395,10 @@ namespace GeneXus.Programs {
                pr_default.close(0);
                return;
             }
-            AV95GXV2 = 1;
-            while ( AV95GXV2 <= AV16ColumnsSelector.gxTpr_Columns.Count )
+            AV95RowColumnIndex = 1;
+            while ( AV95RowColumnIndex <= AV16ColumnsSelector.gxTpr_Columns.Count )
             {
-               AV18ColumnsSelector_Column = AV16ColumnsSelector.gxTpr_Columns.Item(AV95GXV2);
+               AV18ColumnsSelector_Column = AV16ColumnsSelector.gxTpr_Columns.Item(AV95RowColumnIndex);
                if ( AV18ColumnsSelector_Column.gxTpr_Isvisible )
                {
                   if ( AV25VisibleColumnCount > 0 )
@@ -461,7 +461,7 @@ namespace GeneXus.Programs {
                   }
                   AV25VisibleColumnCount = AV25VisibleColumnCount+1;
                }
-               AV95GXV2 = AV95GXV2+1;
+               AV95RowColumnIndex = AV95RowColumnIndex+1;
             }
             /* Execute user subroutine: 'AFTERPRINTLINE' */
             S182 ();
@@ -567,12 +567,12 @@ namespace GeneXus.Programs {
          // dynParam.
          AV29OrderedBy = AV44GridState.gxTpr_Orderedby;
          AV30OrderedDsc = AV44GridState.gxTpr_Ordereddsc;
-         AV96GXV3 = 1;
+         AV96FilterValueIndex = 1;
          // Filter values are matched by exact name. Names not listed here are ignored, so the
          // variables keep their initial values.
-         while ( AV96GXV3 <= AV44GridState.gxTpr_Filtervalues.Count )
+         while ( AV96FilterValueIndex <= AV44GridState.gxTpr_Filtervalues.Count )
          {
-            AV45GridStateFilterValue = AV44GridState.gxTpr_Filtervalues.Item(AV96GXV3);
+            AV45GridStateFilterValue = AV44GridState.gxTpr_Filtervalues.Item(AV96FilterValueIndex);
             if ( StringUtil.StrCmp(AV45GridStateFilterValue.gxTpr_Name, "TFTBCOUNTRY") == 0 )
             {
                AV46TFtbCountry = AV45GridStateFilterValue.gxTpr_Value;
@@ -596,7 +596,7 @@ namespace GeneXus.Programs {
                // collection that the cursor filters on.
                AV56TFOTDestinosEstado_Sels.FromJSonString(AV55TFOTDestinosEstado_SelsJson, null);
             }
-            AV96GXV3 = AV96GXV3+1;
+            AV96FilterValueIndex = AV96FilterValueIndex+1;
          }
          /* Execute user subroutine: 'LOADGRIDSTATEFILTERVALUESANDSORTING' */
          S131 ();
@@ -741,9 +741,9 @@ namespace GeneXus.Programs {
       private short A991OTDestinosCar ;
       private short A989OTDestinosID ;
       private int AV14Random ;
-      private int AV74GXV1 ;
-      private int AV95GXV2 ;
-      private int AV96GXV3 ;
+      private int AV74ColumnIndex ;
+      private int AV95RowColumnIndex ;
+      private int AV96FilterValueIndex ;
       private long AV25VisibleColumnCount ;
       private string GXKey ;
       private string gxfirstwebparm ;

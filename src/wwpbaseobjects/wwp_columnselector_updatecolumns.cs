@@ -26,28 +26,28 @@ namespace GeneXus.Programs.wwpbaseobjects {
       {
          // Each default column found by name in the saved layout takes its visibility and order
          // from there. The others keep theirs.
-         AV10GXV1 = 1;
-         while ( AV10GXV1 <= AV9ColumnsSelector.gxTpr_Columns.Count )
+         AV10ColumnIndex = 1;
+         while ( AV10ColumnIndex <= AV9ColumnsSelector.gxTpr_Columns.Count )
          {
-            AV12Column = AV9ColumnsSelector.gxTpr_Columns.Item(AV10GXV1);
-            AV11GXV2 = 1;
-            while ( AV11GXV2 <= AV8SavedColumnsSelector.gxTpr_Columns.Count )
+            AV12Column = AV9ColumnsSelector.gxTpr_Columns.Item(AV10ColumnIndex);
+            AV11SavedColumnIndex = 1;
+            while ( AV11SavedColumnIndex <= AV8SavedColumnsSelector.gxTpr_Columns.Count )
             {
-               AV13SavedColumn = AV8SavedColumnsSelector.gxTpr_Columns.Item(AV11GXV2);
+               AV13SavedColumn = AV8SavedColumnsSelector.gxTpr_Columns.Item(AV11SavedColumnIndex);
                if ( StringUtil.StrCmp(AV13SavedColumn.gxTpr_Columnname, AV12Column.gxTpr_Columnname) == 0 )
                {
                   AV12Column.gxTpr_Isvisible = AV13SavedColumn.gxTpr_Isvisible;
                   AV12Column.gxTpr_Order = AV13SavedColumn.gxTpr_Order;
                }
-               AV11GXV2 = AV11GXV2+1;
+               AV11SavedColumnIndex = AV11SavedColumnIndex+1;
             }
-            AV10GXV1 = AV10GXV1+1;
+            AV10ColumnIndex = AV10ColumnIndex+1;
          }
          cleanup();
       }
 
-      private int AV10GXV1 ;
-      private int AV11GXV2 ;
+      private int AV10ColumnIndex ;
+      private int AV11SavedColumnIndex ;
       private SdtWWPColumnsSelector AV8SavedColumnsSelector ;
       private SdtWWPColumnsSelector AV9ColumnsSelector ;
       private SdtWWPColumnsSelector_Column AV12Column ;
