@@ -21,12 +21,11 @@ namespace GeneXus.Programs {
          // every request.
          if ( String.IsNullOrEmpty(StringUtil.RTrim( context.GetCookie( "GX_SESSION_ID"))) )
          {
-            gxcookieaux = context.SetCookie( "GX_SESSION_ID", Encrypt64( Crypto.GetEncryptionKey( ), Crypto.GetServerKey( )), "", DateTime.MinValue, "", context.GetHttpSecure( ));
+            context.SetCookie( "GX_SESSION_ID", Encrypt64( Crypto.GetEncryptionKey( ), Crypto.GetServerKey( )), "", DateTime.MinValue, "", context.GetHttpSecure( ));
          }
          GXKey = Decrypt64( context.GetCookie( "GX_SESSION_ID"), Crypto.GetServerKey( ));
          if ( nGotPars == 0 )
          {
-            entryPointCalled = false;
             gxfirstwebparm = GetNextPar( );
             toggleJsOutput = isJsOutputEnabled( );
          }
@@ -721,7 +720,6 @@ namespace GeneXus.Programs {
          context.Gx_err = 0;
       }
 
-      private short gxcookieaux ;
       private short nGotPars ;
       private short GxWebError ;
       private short AV32DynamicFiltersOperator1 ;
@@ -759,7 +757,6 @@ namespace GeneXus.Programs {
       private DateTime A1111OTDestinosFechaProceso ;
       private DateTime A1113OTDestinosFecha ;
 
-      private bool entryPointCalled ;
       private bool toggleJsOutput ;
       private bool AV8IsAuthorized ;
       private bool returnInSub ;

@@ -18,7 +18,7 @@ namespace GeneXus.Application {
       LocalUtil localUtil { get; }
       void SetDefaultTheme( string theme );
       string GetCookie( string name );
-      short SetCookie( string name, string value, string path, DateTime expires, string domain, bool secure );
+      void SetCookie( string name, string value, string path, DateTime expires, string domain, bool secure );
       bool GetHttpSecure( );
       IGxDataStore GetDataStore( string name );
       void SetSubmitInitialConfig( IGxContext caller );
@@ -66,7 +66,7 @@ namespace GeneXus.Application {
          return http?.Request.Cookies[name]?.Value ?? "";
       }
 
-      public short SetCookie( string name, string value, string path, DateTime expires, string domain, bool secure )
+      public void SetCookie( string name, string value, string path, DateTime expires, string domain, bool secure )
       {
          cookiesSet[name] = value;
          if ( http != null )
@@ -77,7 +77,6 @@ namespace GeneXus.Application {
             if ( expires != DateTime.MinValue ) cookie.Expires = expires;
             http.Response.Cookies.Add(cookie);
          }
-         return 0;
       }
 
       public bool GetHttpSecure( ) => http != null && http.Request.IsSecureConnection;
