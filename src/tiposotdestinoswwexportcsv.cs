@@ -351,10 +351,7 @@ namespace GeneXus.Programs {
          // appended. For example, "Norte  " becomes "Norte%", and an empty value becomes "%",
          // which matches any text.
          lV78Tiposotdestinoswwds_3_otdestinosdesc1 = StringUtil.Concat( StringUtil.RTrim( AV78Tiposotdestinoswwds_3_otdestinosdesc1), "%", "");
-         lV78Tiposotdestinoswwds_3_otdestinosdesc1 = StringUtil.Concat( StringUtil.RTrim( AV78Tiposotdestinoswwds_3_otdestinosdesc1), "%", "");
          lV83Tiposotdestinoswwds_8_otdestinosdesc2 = StringUtil.Concat( StringUtil.RTrim( AV83Tiposotdestinoswwds_8_otdestinosdesc2), "%", "");
-         lV83Tiposotdestinoswwds_8_otdestinosdesc2 = StringUtil.Concat( StringUtil.RTrim( AV83Tiposotdestinoswwds_8_otdestinosdesc2), "%", "");
-         lV88Tiposotdestinoswwds_13_otdestinosdesc3 = StringUtil.Concat( StringUtil.RTrim( AV88Tiposotdestinoswwds_13_otdestinosdesc3), "%", "");
          lV88Tiposotdestinoswwds_13_otdestinosdesc3 = StringUtil.Concat( StringUtil.RTrim( AV88Tiposotdestinoswwds_13_otdestinosdesc3), "%", "");
          // The country filter is right-trimmed and then padded with "%" to a length of 3. For
          // example, "C" becomes "C%%", "CL" becomes "CL%", and an empty value becomes "%%%".
